@@ -124,6 +124,9 @@ public class AdService : MonoBehaviour
 		Vungle.onAdFinishedEvent += new Action<AdFinishedEventArgs>(this.OnAdFinishedEvent);
 		if (!IStore.IsPurchased(".removead"))
 		{
+			AdService.adMobBanner.OnAdFailedToLoad += new EventHandler<AdFailedToLoadEventArgs>(this.AdMobBannerAdFailedToLoad);
+			AdService.interstitial.OnAdClosed += new EventHandler<EventArgs>(this.OnInterstitalAdClosed);
+			AdService.interstitial.OnAdFailedToLoad += new EventHandler<AdFailedToLoadEventArgs>(this.OnAdFailedToLoad);
 		}
 		HZInterstitialAd.adDisplayListener += new HZInterstitialAd.AdDisplayListener(this.OnAdFinishedEvent);
 	}

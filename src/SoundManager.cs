@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour
+{
+	private const string SOUND_OFF = "SOUND_OFF";
+
+	public static SoundManager Instance;
+
+	public AudioClip buttonSound;
+	public AudioClip scoreCollect;
+	public AudioClip giveStar;
+
+	private void Awake()
+	{
+		if (SoundManager.Instance == null)
+		{
+			SoundManager.Instance = this;
+		}
+	}
+
+	/// <summary>
+	/// Sound is on until the player turns it off; the setting is kept.
+	/// </summary>
+	public void PlaySound(AudioClip clip)
+	{
+		if (PlayerPrefs.GetInt(SOUND_OFF) == 0)
+		{
+			AudioSource.PlayClipAtPoint(clip, PV.VECTOR_0);
+		}
+	}
+
+	public void ToggleSound(System.Action<bool> isSoundOn)
+	{
+		bool on = PlayerPrefs.GetInt(SOUND_OFF) == 1;
+		PlayerPrefs.SetInt(SOUND_OFF, on ? 0 : 1);
+		isSoundOn(on);
+	}
+}
