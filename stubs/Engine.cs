@@ -73,8 +73,6 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-
 		public T[] GetComponentsInChildren<T>()
 		{
 			return components.OfType<T>().Concat(transform.Cast<Transform>().SelectMany(c => c.gameObject.GetComponentsInChildren<T>())).ToArray();

@@ -28,8 +28,6 @@ namespace UnityEngine
 		{
 			return new Vector3(Mathf.Lerp(a.x, b.x, t), Mathf.Lerp(a.y, b.y, t), Mathf.Lerp(a.z, b.z, t));
 		}
-
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Quaternion
@@ -41,8 +39,6 @@ namespace UnityEngine
 			double half = angle * Math.PI / 360, scale = Math.Sin(half) / Math.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
 			return new Quaternion { x = (float)(axis.x * scale), y = (float)(axis.y * scale), z = (float)(axis.z * scale), w = (float)Math.Cos(half) };
 		}
-
-		public override string ToString() => $"({x}, {y}, {z}, {w})";
 	}
 
 	public struct Color
