@@ -8,13 +8,14 @@ public class BGLayer : MonoBehaviour
 
 	void Start()
 	{
-		fadeDuration = Random.Range(2, 3);
+		fadeDuration = Random.Range(2f, 3f);
+		StopAllCoroutines();
 		StartCoroutine(FadeInOut());
 	}
 
 	void OnEnable()
     {
-        fadeDuration = Random.Range(2, 3);
+        fadeDuration = Random.Range(2f, 3f);
 		StartCoroutine(FadeInOut());
 	}
 

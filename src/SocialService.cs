@@ -256,6 +256,7 @@ public class SocialService : MonoBehaviour
 		tex.Apply();
 
 		ShareAPI.ShareImage(title, message, tex);
+		Destroy(tex);
 
 	}
     

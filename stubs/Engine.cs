@@ -12,6 +12,8 @@ namespace UnityEngine
 	{
 		public string name;
 
+		public static void Destroy(Object obj) => GameObject.all.Remove(obj as GameObject);
+
 		public static Object FindObjectOfType(Type type)
 		{
 			return GameObject.all.SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
@@ -101,7 +103,9 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		/// <summary>Runs the routine until its first yield now; the frames resume it.</summary>
-		public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.Step(routine, this);
+
+		public void StopAllCoroutines() => Engine.timers.RemoveAll(t => t.owner == this);
 
 		public void Invoke(string methodName, float time)
 		{
@@ -138,7 +142,7 @@ namespace UnityEngine
 		internal static long now;
 		private static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		private static List<MonoBehaviour> starting = new List<MonoBehaviour>();
-		private static List<(long due, bool endOfFrame, System.Action run)> timers = new List<(long, bool, System.Action)>();
+		internal static List<(long due, bool endOfFrame, System.Action run, MonoBehaviour owner)> timers = new List<(long, bool, System.Action, MonoBehaviour)>();
 
 		public static void Run(float seconds)
 		{
@@ -166,7 +170,7 @@ namespace UnityEngine
 
 		private static void RunDue(bool endOfFrame)
 		{
-			Predicate<(long due, bool endOfFrame, System.Action run)> ready = t => t.due <= now && t.endOfFrame == endOfFrame;
+			Predicate<(long due, bool endOfFrame, System.Action run, MonoBehaviour owner)> ready = t => t.due <= now && t.endOfFrame == endOfFrame;
 			var due = timers.FindAll(ready);
 			timers.RemoveAll(ready);
 			foreach (var timer in due)
@@ -177,7 +181,7 @@ namespace UnityEngine
 
 		internal static long Ms(float seconds) => (long)Math.Round(seconds * 1000);
 
-		internal static void At(long due, bool endOfFrame, System.Action run) => timers.Add((due, endOfFrame, run));
+		internal static void At(long due, bool endOfFrame, System.Action run, MonoBehaviour owner = null) => timers.Add((due, endOfFrame, run, owner));
 
 		/// <summary>An answer that comes with the next frame, never inside the call that asked.</summary>
 		internal static void Later(System.Action run) => At(now + 1, false, run);
@@ -195,13 +199,13 @@ namespace UnityEngine
 			target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
 		}
 
-		internal static void Step(IEnumerator routine)
+		internal static void Step(IEnumerator routine, MonoBehaviour owner = null)
 		{
 			if (routine.MoveNext())
 			{
 				object wait = routine.Current;
 				long due = wait is WaitForSeconds seconds ? now + Ms(seconds.seconds) : wait is WaitForEndOfFrame ? now : now + 1;
-				At(due, wait is WaitForEndOfFrame, () => Step(routine));
+				At(due, wait is WaitForEndOfFrame, () => Step(routine, owner), owner);
 			}
 		}
 	}

@@ -74,5 +74,7 @@ namespace UnityEngine
 
 		/// <summary>The maximum is excluded.</summary>
 		public static int Range(int min, int max) => random.Next(min, max);
+
+		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
 	}
 }
