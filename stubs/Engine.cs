@@ -199,7 +199,7 @@ namespace UnityEngine
 			target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
 		}
 
-		internal static void Step(IEnumerator routine, MonoBehaviour owner = null)
+		internal static void Step(IEnumerator routine, MonoBehaviour owner)
 		{
 			if (routine.MoveNext())
 			{
