@@ -299,9 +299,8 @@ public class AdService : MonoBehaviour
 
 	public static bool CheckToShowForRevivalAd()
 	{
-		int num = PlayerPrefs.GetInt("key_hs");
-		int num2 = ScoreManager.score;
-		if (num2 > 10 && CMath.GetPercentage(num, 90) <= num2 && AdService.IsVideoAvailable() && !AdService.IS_IN_REVIVAL)
+		int highScore = PlayerPrefs.GetInt("key_hs");
+		if (ScoreManager.score > 10 && CMath.GetPercentage(highScore, 90) <= ScoreManager.score && AdService.IsVideoAvailable() && !AdService.IS_IN_REVIVAL)
 		{
 			// Restarts the timed-ad clock so a full-screen ad does not follow straight after
 			// offering the revival video.
