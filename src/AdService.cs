@@ -247,10 +247,10 @@ public class AdService : MonoBehaviour
 		}
 	}
 
-	public static void ShowVideoAd(AdService.VIDEO_TYPE TYPE)
+	public static void ShowVideoAd(AdService.VIDEO_TYPE type)
 	{
 		// Set before playing so the completion handlers know whether to grant a bonus or a revive.
-		AdService.CURRENT_TYPE = TYPE;
+		AdService.CURRENT_TYPE = type;
 		if (AppLovin.IsIncentInterstitialReady())
 		{
 			AppLovin.ShowRewardedInterstitial();
