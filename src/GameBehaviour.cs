@@ -51,6 +51,6 @@ public class GameBehaviour
 	/// </summary>
 	public static Quaternion LookAt(Vector3 current, Vector3 target)
 	{
-		return Quaternion.AngleAxis(Mathf.Atan2((target - current).x, (target - current).y) * 57.29578f, -Vector3.forward);
+		return Quaternion.AngleAxis(Mathf.Atan2((target - current).x, (target - current).y) * Mathf.Rad2Deg, -Vector3.forward);
 	}
 }

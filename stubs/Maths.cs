@@ -63,6 +63,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
+
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
