@@ -91,7 +91,7 @@ public class AdService : MonoBehaviour
 	{
 		AppLovin.SetSdkKey(APPLOVIN_ID);
 		AppLovin.InitializeSdk();
-		HeyzapAds.Start(HEYZAP_ID, 1);
+		HeyzapAds.Start(HEYZAP_ID, HeyzapAds.FLAG_DISABLE_AUTOMATIC_FETCHING);
 	}
 
 	private void InitBannerAds()

@@ -6,6 +6,8 @@ namespace Heyzap
 {
 	public static class HeyzapAds
 	{
+		public const int FLAG_DISABLE_AUTOMATIC_FETCHING = 1;
+
 		public static void Start(string publisherId, int options) => Console.WriteLine("[Heyzap] started");
 	}
 
