@@ -29,10 +29,10 @@ public class SoundManager : MonoBehaviour
 		}
 	}
 
-	public void ToggleSound(System.Action<bool> isSoundOn)
+	public void ToggleSound(System.Action<bool> onToggled)
 	{
-		bool on = PlayerPrefs.GetInt(SOUND_OFF) == 1;
-		PlayerPrefs.SetInt(SOUND_OFF, on ? 0 : 1);
-		isSoundOn(on);
+		bool isSoundOn = PlayerPrefs.GetInt(SOUND_OFF) == 1;
+		PlayerPrefs.SetInt(SOUND_OFF, isSoundOn ? 0 : 1);
+		onToggled(isSoundOn);
 	}
 }
